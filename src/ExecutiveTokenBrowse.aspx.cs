@@ -61,7 +61,7 @@ public partial class ExecutiveTokenBrowse : System.Web.UI.Page
                     FormsAuthenticationTicket ticket = id.Ticket;
                     string userData = ticket.UserData;
 
-                    URLMessage z = new URLMessage(userData);
+                    URLMessage message = new URLMessage(userData);
 
                     HiddenField hdfExecutiveid = (HiddenField)this.Page.Master.FindControl("hdfExecutive_id");
                     HiddenField thdfTokenRights = (HiddenField)this.Page.Master.FindControl("TokenRights");
@@ -71,10 +71,10 @@ public partial class ExecutiveTokenBrowse : System.Web.UI.Page
 
                     // GetParam gets an empty string as its fallback, so a key absent from the
                     // ticket data clears the field.
-                    thdfUserName.Value = z.GetParam("ExecutiveUserName", "");
-                    hdfExecutiveid.Value = z.GetParam("ExecutiveUserID", "");
-                    thdfTokenRights.Value = z.GetParam("TokenRights", "");
-                    thdfAppMode.Value = z.GetParam("AppMode", "");
+                    thdfUserName.Value = message.GetParam("ExecutiveUserName", "");
+                    hdfExecutiveid.Value = message.GetParam("ExecutiveUserID", "");
+                    thdfTokenRights.Value = message.GetParam("TokenRights", "");
+                    thdfAppMode.Value = message.GetParam("AppMode", "");
                 }
                 else
                 {
